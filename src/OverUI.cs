@@ -114,6 +114,9 @@ public class OverUI : MonoBehaviour
 				case GameMode.BreakBomb:
 					BreakBombModeManager.curSelectLevel--;
 					break;
+				case GameMode.ZombieMode:
+					ZombieQModeManager.curSelectLevel--;
+					break;
 				}
 			}
 			// Reloading the current scene replays whatever level curSelectLevel now points to;

@@ -108,6 +108,10 @@ public class WeaponUI : MonoBehaviour
 		} 
 		else if (btnName.Equals ("UnLockGold")) {
 			WeaponR w = GameR.weaponManager.GetWeapon (wpArray[curSelectedGun]);
+			if (Shop.Buy(1, w.price) > 0) {
+				w.setActive(true, false);
+				UnlockWeaponSuccess();
+			}
 		}
 		else if(btnName.Equals("Upgrade")){
 			WeaponR w = GameR.weaponManager.GetWeapon (wpArray[curSelectedGun]);

@@ -1,0 +1,10 @@
+public enum GameMode {
+	CompetitiveMode,
+	KnifeMode,
+	ZombieMode,
+	EliteMode,
+	SniperMode,
+	MixedMode,
+	HostageRescue,
+	BreakBomb
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The play scene's statics.
+/// </summary>
+public class GamePlayR {
+	public static GameSoundResR gameSoundResPlay;
+}

@@ -1,0 +1,4 @@
+public class MapManagerR {
+	// Counted from 1.
+	public int curMapIndex = 1;
+}

@@ -1,0 +1,3 @@
+public class PlayerRManager {
+	public static PlayerR player = new PlayerR();
+}

@@ -1,0 +1,7 @@
+public enum PropsClassify {
+	Gloves,
+	Armor,
+	Medical,
+	Grenade,
+	Decoy
+}

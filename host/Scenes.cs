@@ -2,6 +2,7 @@
 // and the play scene "Play". Each holds every object that the scripts point at or look up.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -70,17 +71,17 @@ public class Scenes
 		// A blank sprite for every gun and gear sprite name.
 		atlas = Add<UIAtlas>("Atlas", root);
 		PropManagerR pm = GameR.propManager;
-		ArrayList sprites = new ArrayList { pm.getDecoy(), pm.getMedical() };
-		sprites.AddRange(pm.getGloves());
-		sprites.AddRange(pm.getArmors());
-		sprites.AddRange(pm.getGrenades());
+		ArrayList props = new ArrayList { pm.getDecoy(), pm.getMedical() };
+		props.AddRange(pm.getGloves());
+		props.AddRange(pm.getArmors());
+		props.AddRange(pm.getGrenades());
+		List<string> names = new List<string>();
+		foreach(PropR prop in props)
+			names.Add(prop.spriteName);
 		foreach(int id in WeaponManagerR.wpAll)
-			sprites.Add(GameR.weaponManager.GetWeapon(id));
-		foreach(object o in sprites)
-		{
-			string name = o is PropR ? ((PropR)o).spriteName : ((WeaponR)o).spriteName;
+			names.Add(GameR.weaponManager.GetWeapon(id).spriteName);
+		foreach(string name in names)
 			atlas.spriteList.Add(new UISpriteData { name = name, width = 16 * name.Length, height = 64 });
-		}
 
 		CommonUI common = Add<CommonUI>("CommonUI", root);
 		common.coins = Add<UILabel>("Coins", common);

@@ -20,7 +20,7 @@ public class ModeManagerR {
 	}
 	
 	public void setSniperModeLevel(int map, int level){
-		levels[GameMode.SniperMode + "/" + map] = level;
+		SetLevel(GameMode.SniperMode, map, level);
 	}
 	
 	public int getHostageRescueModeLevel(int map){
@@ -28,7 +28,7 @@ public class ModeManagerR {
 	}
 	
 	public void setHostageRescueModeLevel(int map, int level){
-		levels[GameMode.HostageRescue + "/" + map] = level;
+		SetLevel(GameMode.HostageRescue, map, level);
 	}
 	
 	public int getBombBreakModeLevel(int map){
@@ -36,7 +36,7 @@ public class ModeManagerR {
 	}
 	
 	public void setBombBreakModeLevel(int map, int level){
-		levels[GameMode.BreakBomb + "/" + map] = level;
+		SetLevel(GameMode.BreakBomb, map, level);
 	}
 	
 	public int getStars(GameMode mode, int map, int level){
@@ -52,5 +52,9 @@ public class ModeManagerR {
 	int GetLevel(GameMode mode, int map){
 		int level;
 		return levels.TryGetValue(mode + "/" + map, out level) ? level : 1;
+	}
+	
+	void SetLevel(GameMode mode, int map, int level){
+		levels[mode + "/" + map] = level;
 	}
 }

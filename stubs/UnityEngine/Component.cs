@@ -41,16 +41,22 @@ namespace UnityEngine
 			get { return parentTran; }
 			set
 			{
-				if(parentTran != null)
-					parentTran.children.Remove(this);
-				else
-					Engine.roots.Remove(gameObject);
+				Detach();
 				parentTran = value;
 				if(value != null)
 					value.children.Add(this);
 				else
 					Engine.roots.Add(gameObject);
 			}
+		}
+
+		// Takes the object out of its parent's children, or out of the scene's roots.
+		internal void Detach()
+		{
+			if(parentTran != null)
+				parentTran.children.Remove(this);
+			else
+				Engine.roots.Remove(gameObject);
 		}
 
 		public Vector3 position

@@ -42,9 +42,7 @@ namespace UnityEngine
 
 		public static void Frame(float seconds)
 		{
-			foreach(GameObject go in All())
-				if(go.activeInHierarchy)
-					go.SendMessage("Update");
+			SendToActive("Update");
 			foreach(KeyValuePair<float, Action> call in invokes.ToArray())
 			{
 				if(call.Key <= Time.time && invokes.Remove(call))
@@ -65,10 +63,15 @@ namespace UnityEngine
 				load.progress = 1;
 				load.isDone = true;
 			}
+			SendToActive("OnGUI");
+			Time.time += seconds * Time.timeScale;
+		}
+
+		static void SendToActive(string methodName)
+		{
 			foreach(GameObject go in All())
 				if(go.activeInHierarchy)
-					go.SendMessage("OnGUI");
-			Time.time += seconds * Time.timeScale;
+					go.SendMessage(methodName);
 		}
 
 		// Every object of the scene, parents before children.

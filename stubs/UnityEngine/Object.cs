@@ -30,10 +30,7 @@ namespace UnityEngine
 			Transform t = obj.owner.transform;
 			foreach(GameObject go in Engine.Tree(t.gameObject))
 				go.SendMessage("OnDestroy");
-			if(t.parent != null)
-				t.parent.children.Remove(t);
-			else
-				Engine.roots.Remove(t.gameObject);
+			t.Detach();
 		}
 	}
 }

@@ -80,6 +80,7 @@ public class WeaponUI : MonoBehaviour
 		// the click is handled.
 		AndroidJavaObject jc = new AndroidJavaClass("com.vivoad.ShadowManager");
 		jc.CallStatic("Banner");
+		jc.Dispose();
 
 		string btnName = BtnClick.btnname;
 		if (btnName.StartsWith("Weapon")) {

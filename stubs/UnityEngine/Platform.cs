@@ -17,13 +17,17 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected string className;
 
 		public void CallStatic(string methodName, params object[] args)
 		{
 			Console.WriteLine("android: " + className + "." + methodName);
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

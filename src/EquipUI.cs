@@ -215,13 +215,13 @@ public class EquipUI : MonoBehaviour {
 			bg.spriteName = prop.spriteName;
 						
 			UILabel numLabel = t.FindChild("Num").GetComponent<UILabel>();
-			numLabel.text = string.Empty + GameStringR.QTY + prop.getCount();
+			numLabel.text = GameStringR.QTY + prop.getCount();
 			
 			UILabel titleLabel = t.FindChild("Title").GetComponent<UILabel>();
-			titleLabel.text = string.Empty + prop.name;
+			titleLabel.text = prop.name;
 			
 			UILabel descLabel = t.FindChild("desc").GetComponent<UILabel>();
-			descLabel.text = string.Empty + prop.desc;
+			descLabel.text = prop.desc;
 			
 			UILabel priceLabel = t.FindChild("price").GetComponent<UILabel>();
 			priceLabel.text = string.Empty + prop.price;
@@ -259,7 +259,6 @@ public class EquipUI : MonoBehaviour {
 		Transform t = Instantiate(propItemTran, propItemTran.position, propItemTran.rotation) as Transform;
 		t.parent = propItemTran.parent;
 		Vector3 v3 = propItemTran.localPosition;
-		v3.y = v3.y;
 		t.localPosition = v3;
 		t.localScale = propItemTran.localScale;
 		
@@ -269,13 +268,13 @@ public class EquipUI : MonoBehaviour {
 		bg.spriteName = prop.spriteName;
 					
 		UILabel numLabel = t.FindChild("Num").GetComponent<UILabel>();
-		numLabel.text = string.Empty + GameStringR.QTY + prop.getCount();
+		numLabel.text = GameStringR.QTY + prop.getCount();
 		
 		UILabel titleLabel = t.FindChild("Title").GetComponent<UILabel>();
-		titleLabel.text = string.Empty + prop.name;
+		titleLabel.text = prop.name;
 		
 		UILabel descLabel = t.FindChild("desc").GetComponent<UILabel>();
-		descLabel.text = string.Empty + prop.desc;
+		descLabel.text = prop.desc;
 		
 		UILabel priceLabel = t.FindChild("price").GetComponent<UILabel>();
 		priceLabel.text = string.Empty + prop.price;

@@ -232,7 +232,7 @@ public class OverUI : MonoBehaviour
 			// Accuracy is hits divided by shots; for example 8 hits from 10 shots gives 0.8 and
 			// three stars, and 6 from 10 gives 0.6 and two stars. With zero shots the float
 			// division gives NaN, which fails both tests and falls to one star.
-			float ss = (float)player.shoothited/(float)player.shootCount;
+			float ss = (float)player.shoothited/player.shootCount;
 			if(ss > 0.7f)
 			{
 				// The star1..3 and ShowCBtn calls go through Invoke by method name, so renaming
@@ -276,7 +276,7 @@ public class OverUI : MonoBehaviour
 			level.text = "关卡:" + ZombieQModeManager.curSelectLevel;
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player1.shoothited/(float)player1.shootCount;
+				float s = (float)player1.shoothited/player1.shootCount;
 				Debug.Log(player1.shoothited);
 				Debug.Log(player1.shootCount);
 				Debug.Log("score:"+s);
@@ -374,7 +374,7 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player3.shoothited/(float)player3.shootCount;
+				float s = (float)player3.shoothited/player3.shootCount;
 				Debug.Log(player3.shoothited);
 				Debug.Log(player3.shootCount);
 				Debug.Log("score:"+s);
@@ -432,7 +432,7 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player4.shoothited/(float)player4.shootCount;
+				float s = (float)player4.shoothited/player4.shootCount;
 				Debug.Log(player4.shoothited);
 				Debug.Log(player4.shootCount);
 				Debug.Log("score:"+s);
@@ -498,7 +498,6 @@ public class OverUI : MonoBehaviour
 	{
 		GameR.gameManager.AddYDCount();
 		
-		bool bWin = GameR.gameManager.bWin;
 		// Setting QGAMEOVER first keeps the state out of PROGRESS, so the result buttons respond.
 		GameR.SetGameState(GameState.QGAMEOVER);
 		// ShowGameOver runs before ShowQOver, so these unlock checks see curSelectLevel before

@@ -129,9 +129,9 @@ public class WeaponUI : MonoBehaviour
 					ShowWpProperties();
 					
 					Transform t = Instantiate(upgradeEf) as Transform;
-					t.transform.parent = weaponObj.transform;
-					t.transform.localPosition = Vector3.zero;
-					t.transform.localScale = new Vector3(1, 1, 1);
+					t.parent = weaponObj.transform;
+					t.localPosition = Vector3.zero;
+					t.localScale = new Vector3(1, 1, 1);
 					
 					GameSoundResR.gameSoundRes.PlayUpgrade();
 				}

@@ -232,8 +232,8 @@ public class OverUI : MonoBehaviour
 			// Accuracy is hits divided by shots; for example 8 hits from 10 shots gives 0.8 and
 			// three stars, and 6 from 10 gives 0.6 and two stars. With zero shots the float
 			// division gives NaN, which fails both tests and falls to one star.
-			float ss = (float)player.shoothited/player.shootCount;
-			if(ss > 0.7f)
+			float accuracy = (float)player.shoothited/player.shootCount;
+			if(accuracy > 0.7f)
 			{
 				// The star1..3 and ShowCBtn calls go through Invoke by method name, so renaming
 				// those methods breaks the timed reveal with no compile error. Stars appear one
@@ -243,7 +243,7 @@ public class OverUI : MonoBehaviour
 				Invoke("star3",3f);
 				Invoke("ShowCBtn",4f);
 			}			
-			else if(ss<=0.7f && ss > 0.5f)
+			else if(accuracy<=0.7f && accuracy > 0.5f)
 			{
 				Invoke("star1",1f);
 				Invoke("star2",2f);
@@ -276,12 +276,12 @@ public class OverUI : MonoBehaviour
 			level.text = "关卡:" + ZombieQModeManager.curSelectLevel;
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player1.shoothited/player1.shootCount;
+				float accuracy = (float)player1.shoothited/player1.shootCount;
 				Debug.Log(player1.shoothited);
 				Debug.Log(player1.shootCount);
-				Debug.Log("score:"+s);
+				Debug.Log("score:"+accuracy);
 				int star;
-				if(s>0.7f)
+				if(accuracy>0.7f)
 				{
 					star = 3;
 					Invoke("star1",1f);
@@ -289,7 +289,7 @@ public class OverUI : MonoBehaviour
 					Invoke("star3",3f);
 					Invoke("ShowCBtn",4f);
 				}			
-				else if(s<=0.7f && s > 0.5f)
+				else if(accuracy<=0.7f && accuracy > 0.5f)
 				{
 					star = 2;
 					Invoke("star1",1f);
@@ -305,8 +305,8 @@ public class OverUI : MonoBehaviour
 
 				// The saved rating is only raised, never lowered, so a weaker replay keeps the
 				// best earlier result. Map indexes are passed as curMapIndex-1.
-				int star1 = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, ZombieQModeManager.curSelectLevel);
-				if(star > star1)
+				int savedStar = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, ZombieQModeManager.curSelectLevel);
+				if(star > savedStar)
 				{
 					GameR.modeManager.setStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, ZombieQModeManager.curSelectLevel, star);
 				}
@@ -374,14 +374,14 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player3.shoothited/player3.shootCount;
+				float accuracy = (float)player3.shoothited/player3.shootCount;
 				Debug.Log(player3.shoothited);
 				Debug.Log(player3.shootCount);
-				Debug.Log("score:"+s);
+				Debug.Log("score:"+accuracy);
 				int star;
 				// Here a win with no hits counts as three stars, unlike the Zombie and default
 				// paths.
-				if(s>0.7f || player3.shoothited==0)
+				if(accuracy>0.7f || player3.shoothited==0)
 				{
 					star = 3;
 					Invoke("star1",1f);
@@ -389,7 +389,7 @@ public class OverUI : MonoBehaviour
 					Invoke("star3",3f);
 					Invoke("ShowCBtn",4f);
 				}			
-				else if(s<=0.7f && s > 0.5f)
+				else if(accuracy<=0.7f && accuracy > 0.5f)
 				{
 					star = 2;
 					Invoke("star1",1f);
@@ -403,8 +403,8 @@ public class OverUI : MonoBehaviour
 					Invoke("ShowCBtn",2f);
 				}
 				
-				int star1 = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel);
-				if(star > star1)
+				int savedStar = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel);
+				if(star > savedStar)
 				{
 					GameR.modeManager.setStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel, star);
 				}
@@ -432,12 +432,12 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-				float s = (float)player4.shoothited/player4.shootCount;
+				float accuracy = (float)player4.shoothited/player4.shootCount;
 				Debug.Log(player4.shoothited);
 				Debug.Log(player4.shootCount);
-				Debug.Log("score:"+s);
+				Debug.Log("score:"+accuracy);
 				int star;
-				if(s>0.7f || player4.shoothited==0)
+				if(accuracy>0.7f || player4.shoothited==0)
 				{
 					star = 3;
 					Invoke("star1",1f);
@@ -445,7 +445,7 @@ public class OverUI : MonoBehaviour
 					Invoke("star3",3f);
 					Invoke("ShowCBtn",4f);
 				}			
-				else if(s<=0.7f && s > 0.5f)
+				else if(accuracy<=0.7f && accuracy > 0.5f)
 				{
 					star = 2;
 					Invoke("star1",1f);
@@ -459,8 +459,8 @@ public class OverUI : MonoBehaviour
 					Invoke("ShowCBtn",2f);
 				}
 				
-				int star1 = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel);
-				if(star > star1)
+				int savedStar = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel);
+				if(star > savedStar)
 				{
 					GameR.modeManager.setStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel, star);
 				}
@@ -526,10 +526,10 @@ public class OverUI : MonoBehaviour
 				nextLevelBtn.SetActive(false);
 				break;
 			case GameMode.SniperMode:
-				int level1 = GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1);
-				if(GangsterManagerS.curSelectLevel >= level1)
+				int sniperLevel = GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1);
+				if(GangsterManagerS.curSelectLevel >= sniperLevel)
 				{
-					GameR.modeManager.setSniperModeLevel(GameR.mapManager.curMapIndex-1,level1+1);
+					GameR.modeManager.setSniperModeLevel(GameR.mapManager.curMapIndex-1,sniperLevel+1);
 				}
 
 				levelObj.SetActive(true);
@@ -542,20 +542,20 @@ public class OverUI : MonoBehaviour
 				nextLevelBtn.SetActive(false);
 				break;
 			case GameMode.HostageRescue:
-				int level2 = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1);
-				if(HostageRescueModeManager.curSelectLevel >= level2)
+				int hostageLevel = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1);
+				if(HostageRescueModeManager.curSelectLevel >= hostageLevel)
 				{
-					GameR.modeManager.setHostageRescueModeLevel(GameR.mapManager.curMapIndex-1,level2+1);
+					GameR.modeManager.setHostageRescueModeLevel(GameR.mapManager.curMapIndex-1,hostageLevel+1);
 				}
 				levelObj.SetActive(true);
 				level.text = "关卡" +  HostageRescueModeManager.curSelectLevel;
 				nextLevelBtn.SetActive(true);
 				break;
 			case GameMode.BreakBomb:
-				int level3 = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1);
-				if(BreakBombModeManager.curSelectLevel >= level3)
+				int bombLevel = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1);
+				if(BreakBombModeManager.curSelectLevel >= bombLevel)
 				{
-					GameR.modeManager.setBombBreakModeLevel(GameR.mapManager.curMapIndex-1,level3+1);
+					GameR.modeManager.setBombBreakModeLevel(GameR.mapManager.curMapIndex-1,bombLevel+1);
 				}
 				levelObj.SetActive(true);
 				level.text = "关卡" +  BreakBombModeManager.curSelectLevel;
@@ -585,26 +585,26 @@ public class OverUI : MonoBehaviour
 		// Each finished round, won or lost, uses one point of durability on the selected armor and
 		// gloves, and one item is used up when durability reaches zero. Items with a count of zero
 		// are skipped.
-		PropR tmp = GameR.propManager.getCurSelectedArmor();
-		if(tmp.getCount() > 0)
+		PropR prop = GameR.propManager.getCurSelectedArmor();
+		if(prop.getCount() > 0)
 		{
-			tmp.setDamage(tmp.getDamage()-1,false);
-			if(tmp.getDamage() <= 0)
+			prop.setDamage(prop.getDamage()-1,false);
+			if(prop.getDamage() <= 0)
 			{
-				tmp.setCount(tmp.getCount()-1,false);
+				prop.setCount(prop.getCount()-1,false);
 			}
-			Debug.Log("armor.getDamage():"+tmp.getDamage());
+			Debug.Log("armor.getDamage():"+prop.getDamage());
 		}
 		
-		tmp = GameR.propManager.getCurSelectedGloves();
-		if(tmp.getCount() > 0)
+		prop = GameR.propManager.getCurSelectedGloves();
+		if(prop.getCount() > 0)
 		{
-			tmp.setDamage(tmp.getDamage()-1,false);
-			if(tmp.getDamage() <= 0)
+			prop.setDamage(prop.getDamage()-1,false);
+			if(prop.getDamage() <= 0)
 			{
-				tmp.setCount(tmp.getCount()-1,false);
+				prop.setCount(prop.getCount()-1,false);
 			}
-			Debug.Log("gloves.getDamage():"+tmp.getDamage());
+			Debug.Log("gloves.getDamage():"+prop.getDamage());
 		}
 		
 		ShowQOver();

@@ -131,7 +131,7 @@ public class WeaponUI : MonoBehaviour
 					Transform t = Instantiate(upgradeEf) as Transform;
 					t.parent = weaponObj.transform;
 					t.localPosition = Vector3.zero;
-					t.localScale = new Vector3(1, 1, 1);
+					t.localScale = Vector3.one;
 					
 					GameSoundResR.gameSoundRes.PlayUpgrade();
 				}

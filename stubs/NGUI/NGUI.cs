@@ -75,7 +75,7 @@ public class UIScrollView : MonoBehaviour
 public class TweenScale : MonoBehaviour
 {
 	public Vector3 from = Vector3.zero;
-	public Vector3 to = new Vector3(1, 1, 1);
+	public Vector3 to = Vector3.one;
 
 	public void ResetToBeginning()
 	{

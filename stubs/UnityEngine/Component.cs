@@ -33,7 +33,7 @@ namespace UnityEngine
 		Transform parentTran;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 		public Quaternion rotation = Quaternion.identity;
 
 		public Transform parent

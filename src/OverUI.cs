@@ -157,7 +157,6 @@ public class OverUI : MonoBehaviour
 
 		Debug.LogError("ShowQOver()");
 
-		//Banner
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.vivoad.ShadowManager");
 		androidJavaClass.CallStatic("NativeAd");
 

@@ -74,7 +74,6 @@ public class PauseUI : MonoBehaviour
 		// it back to 1.
 		Time.timeScale = 0;
 	
-		//Banner
 		AndroidJavaClass androidJavaClass1 = new AndroidJavaClass("com.vivoad.ShadowManager");
 		androidJavaClass1.CallStatic("NativeAd");
 

@@ -89,11 +89,11 @@ public class WeaponUI : MonoBehaviour
 			int sNo = int.Parse (btnName.Replace ("Weapon", string.Empty));
 			
 			for (int i = 0; i < wpInsArray.Count; i++) {
-				UISprite us = (wpInsArray [i] as Transform).GetComponent<UISprite> ();
+				UISprite rowSprite = (wpInsArray [i] as Transform).GetComponent<UISprite> ();
 				if (i == sNo) {
-					us.color = Color.green;
+					rowSprite.color = Color.green;
 				} else {
-					us.color = Color.white;
+					rowSprite.color = Color.white;
 				}
 			}
 			
@@ -276,11 +276,11 @@ public class WeaponUI : MonoBehaviour
 			UISprite gunSp = w.FindChild ("GunSprite").GetComponent<UISprite> ();
 			gunSp.spriteName = GameR.weaponManager.GetWeapon (wpArray [i]).spriteName;
 
-			UISprite spp = w.GetComponent<UISprite> ();
+			UISprite rowSprite = w.GetComponent<UISprite> ();
 			if (curSelectedGun == i) {
-				spp.color = Color.green;
+				rowSprite.color = Color.green;
 			} else {
-				spp.color = Color.white;
+				rowSprite.color = Color.white;
 			}
 
 			w.gameObject.SetActive(true);

@@ -79,8 +79,6 @@ public class OverUI : MonoBehaviour
 	{
 	}
 	
-	static Dictionary<string, int> gx = null;
-	
 	public void ResponseQOverBtn()
 	{
 		// Once the menu scene is loading, every button is ignored, so a second tap cannot start
